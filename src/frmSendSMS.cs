@@ -29,7 +29,7 @@ namespace RenviRen_SMS_Outlook_Addin
             // This table follows GSM_0338 character set. It does not contain the GSM 03.38 extension.
             GSMBasicCharSetTable+= "@£$¥èéùìòÇ`Øø`Åå";
             GSMBasicCharSetTable+= "Δ_ΦΓΛΩΠΨΣΘΞ`ÆæßÉ";
-            GSMBasicCharSetTable+= " !\"#¤%&'()*=,-./";
+            GSMBasicCharSetTable+= " !\"#¤%&'()*+,-./";
             GSMBasicCharSetTable+=  "0123456789:;<=>?";
             GSMBasicCharSetTable+= "¡ABCDEFGHIJKLMNO";
             GSMBasicCharSetTable+= "PQRSTUVWXYZÄÖÑÜ`";
@@ -420,11 +420,16 @@ namespace RenviRen_SMS_Outlook_Addin
                 }
                 catch (WebException webEx)
                 {
-                    // When a WebException has no inner exception, no message is shown.
+                    // An HTTP error status from the API comes without an inner exception and
+                    // shows the exception's own message.
                     if (webEx != null && webEx.InnerException != null)
                     {
                         MessageBox.Show(webEx.InnerException.Message, webEx.Message);
                         DialogResult = DialogResult.None;
+                    }
+                    else
+                    {
+                        MessageBox.Show(webEx.Message, "There was an error sending the message.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 catch (System.Exception)
@@ -494,7 +499,7 @@ namespace RenviRen_SMS_Outlook_Addin
 
         private void btnRecharge_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://dashboard.clicksend.com/#/account/billing-recharge/top-up-account");
+            ThisAddIn.OpenWebPage("https://dashboard.clicksend.com/#/account/billing-recharge/top-up-account");
         }
 
         /// <summary>
@@ -607,12 +612,12 @@ namespace RenviRen_SMS_Outlook_Addin
 
         private void pictureBox1_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://clicksend.com");
+            ThisAddIn.OpenWebPage("http://clicksend.com");
         }
 
         private void label7_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://clicksend.com");
+            ThisAddIn.OpenWebPage("http://clicksend.com");
         }
 
         /// <summary>
@@ -784,7 +789,6 @@ namespace RenviRen_SMS_Outlook_Addin
                     item.Tag = strDLItems;
                     AddItemsToLimitedList(item);
                     txtRecipients.Text = txtRecipients.Text + strDLItems + ",";
-                    return;
                 }
             }
         }
