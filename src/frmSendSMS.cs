@@ -383,6 +383,8 @@ namespace RenviRen_SMS_Outlook_Addin
                     System.IO.StreamReader readStream = new System.IO.StreamReader(receiveStream);
 
                     ResponseString = readStream.ReadToEnd();
+                    readStream.Close();
+                    response.Close();
 
                     SMSSendResponse smsResponse;
 
@@ -698,9 +700,10 @@ namespace RenviRen_SMS_Outlook_Addin
                     string strDLItems = string.Empty;
                     foreach (Microsoft.Office.Interop.Outlook.AddressEntry ae in addressEntries)
                     {
-                        // Only members that have a mobile number contribute. Each one is prefixed
+                        // Only Exchange user members that have a mobile number contribute (external
+                        // contacts and nested lists have no Exchange user). Each one is prefixed
                         // with a comma, so the text starts with a comma.
-                        if (ae.GetExchangeUser().MobileTelephoneNumber !=null)
+                        if (ae.GetExchangeUser() != null && ae.GetExchangeUser().MobileTelephoneNumber !=null)
                         {
                             strDLItems = strDLItems + "," + ae.GetExchangeUser().MobileTelephoneNumber.ToString().Trim();
                         }
@@ -765,7 +768,8 @@ namespace RenviRen_SMS_Outlook_Addin
                         ContactItem contact = (ContactItem)ae.GetContact();
                         if (addressEntry.AddressEntryUserType == Microsoft.Office.Interop.Outlook.OlAddressEntryUserType.olOutlookDistributionListAddressEntry)
                         {
-                            if (contact.FullName != null)
+                            // A one-off address in the list has no contact item.
+                            if (contact != null && contact.FullName != null)
                             {
                                 if (!string.IsNullOrEmpty(contact.MobileTelephoneNumber))
                                 {
@@ -798,12 +802,11 @@ namespace RenviRen_SMS_Outlook_Addin
         /// </summary>
         private void AddItemsToLimitedList(ListViewItem lvItem)
         {
-            // Duplicates are detected by the text in the number column only. Every distribution
-            // list has "Distribution List" in that column, so once one list is present, later ones
-            // count as duplicates.
+            // Duplicates are detected by the text in the number column. Every distribution list
+            // has "Distribution List" in that column, so lists are told apart by their name.
             foreach (ListViewItem item in lvContacts.Items)
             {
-                if (item.SubItems[1].Text == lvItem.SubItems[1].Text)
+                if (item.SubItems[1].Text == lvItem.SubItems[1].Text && (lvItem.SubItems[1].Text != "Distribution List" || item.Text == lvItem.Text))
                 {
                     return;
                 }

@@ -39,9 +39,10 @@ public class AddressBookTests
             + ",0413 000 004,(02) 8000-0004,(02) 8000-0005,(02) 8000-0006,"
             + ",+61413000006,0413 000 004,(02) 8000-0004,", recipients);
         Assert.Equal(22, rows.Count);
-        Assert.Equal("Filler 6|0499 000 006|Mobile", rows[0]);
+        Assert.Equal("Filler 8|0499 000 008|Mobile", rows[0]);
         Assert.Equal(new[] { "Alice Exchange|0412 000 001|Mobile", "Alice Exchange|(02) 9000-0001|Business", "Alice Exchange|(02) 9000-0002|Home",
-            "Dora Contact|0413 000 004|Mobile", "Dora Contact|(02) 8000-0004|Business", "Sales Team|Distribution List|Exchange DL" }, rows.Skip(16));
+            "Dora Contact|0413 000 004|Mobile", "Dora Contact|(02) 8000-0004|Business", "Sales Team|Distribution List|Exchange DL",
+            "Family|Distribution List|Outlook DL", "Book Club|Distribution List|Outlook DL" }, rows.Skip(14));
     }
 
     [Fact]
@@ -50,5 +51,12 @@ public class AddressBookTests
         List<string> rows = Choose(true, null, out string recipients, "Alice Exchange", "Emil Contact", "Family");
         Assert.Equal("0412 000 001[Alice Exchange],,0413 000 004,", recipients);
         Assert.Equal(new[] { "Alice Exchange|0412 000 001|Mobile", "Family|Distribution List|Outlook DL" }, rows);
+    }
+
+    [Fact]
+    public void ListMembersWithoutAUserOrAContact_AreLeftOut()
+    {
+        Choose(false, null, out string recipients, "Support Team", "Book Club");
+        Assert.Equal(",0412 000 002[Support Team],,+61413000006,0413 000 004,(02) 8000-0004,", recipients);
     }
 }

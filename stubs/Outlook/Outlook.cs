@@ -13,7 +13,7 @@ namespace Microsoft.Office.Interop.Outlook
     public enum OlAddressEntryUserType
     {
         olExchangeUserAddressEntry, olExchangeRemoteUserAddressEntry, olExchangeDistributionListAddressEntry,
-        olOutlookContactAddressEntry, olOutlookDistributionListAddressEntry
+        olOutlookContactAddressEntry, olOutlookDistributionListAddressEntry, olSmtpAddressEntry
     }
 
     public class Application
@@ -33,7 +33,7 @@ namespace Microsoft.Office.Interop.Outlook
 
         /// <summary>
         /// One entry a line: kind|name|mobile|business|home for users and contacts, and
-        /// kind|name|member;member for lists, whose members are named by earlier lines.
+        /// kind|name|member;member for lists, whose members are named by earlier lines or are one-off addresses.
         /// </summary>
         internal NameSpace(string path)
         {
@@ -54,7 +54,7 @@ namespace Microsoft.Office.Interop.Outlook
                         break;
                     default:
                         entry.members = new AddressEntries();
-                        foreach (string name in f[2].Split(';')) entry.members.Add(entries.Find(e => e.Name == name));
+                        foreach (string name in f[2].Split(';')) entry.members.Add(entries.Find(e => e.Name == name) ?? new AddressEntry { Name = name, AddressEntryUserType = OlAddressEntryUserType.olSmtpAddressEntry });
                         break;
                 }
                 entries.Add(entry);
