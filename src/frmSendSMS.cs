@@ -59,7 +59,7 @@ namespace RenviRen_SMS_Outlook_Addin
             
         }
 
-        private void textBox2_TextChanged(object sender, EventArgs e)
+        private void txtSMSText_TextChanged(object sender, EventArgs e)
         {
             // The message-part count depends on whether every character is in the GSM basic table.
             // GSM text allows 160 characters in one part and 153 per part when split, so 306 =
@@ -238,7 +238,7 @@ namespace RenviRen_SMS_Outlook_Addin
 
         }
 
-        private void chkAllContacts_CheckedChanged(object sender, EventArgs e)
+        private void chkShowMobileOnly_CheckedChanged(object sender, EventArgs e)
         {
             LoadContacts();
             txtContactsSelected.Text = lvContacts.SelectedItems.Count.ToString();
@@ -289,11 +289,11 @@ namespace RenviRen_SMS_Outlook_Addin
                 txtRecipients.Text = txtRecipients.Text.ToString().Replace("-", "");
                 txtRecipients.Text = txtRecipients.Text.Replace(Environment.NewLine, ",");
 
-                string ValuesToRemove = string.Empty;
+                string strPhoneNumbers = string.Empty;
                 // The regex is non-greedy, so each "[...]" label is removed on its own and the
                 // numbers between labels survive. For example, "0412345678[Ann],029999[Bob]"
                 // becomes "0412345678,029999".
-                ValuesToRemove = RemoveBetween(txtRecipients.Text.ToString(), '[', ']');
+                strPhoneNumbers = RemoveBetween(txtRecipients.Text.ToString(), '[', ']');
 
                 try
                 {
@@ -310,7 +310,7 @@ namespace RenviRen_SMS_Outlook_Addin
                     // Splitting can produce empty pieces, for example from ",," or a trailing
                     // comma. Those are skipped, so each non-empty piece becomes exactly one
                     // message carrying the same body and sender.
-                    string[] source = ValuesToRemove.Trim().Split(',');
+                    string[] source = strPhoneNumbers.Trim().Split(',');
                     for (int i = 0; i < source.Length; i++)
                     {
                         if (!string.IsNullOrEmpty(source[i]))
@@ -654,10 +654,10 @@ namespace RenviRen_SMS_Outlook_Addin
                     Microsoft.Office.Interop.Outlook.ExchangeUser exchUser = addressEntry.GetExchangeUser();
                     if (exchUser != null)
                     {
-                        Microsoft.Office.Interop.Outlook.PropertyAccessor address = exchUser.PropertyAccessor;
+                        Microsoft.Office.Interop.Outlook.PropertyAccessor propertyAccessor = exchUser.PropertyAccessor;
                         // Any failure reading this property returns an empty string, so a missing
                         // value is simply skipped.
-                        string strHomeAddress = GetSafeValue(address, "http://schemas.microsoft.com/mapi/proptag/0x3a09001f");
+                        string strHomePhone = GetSafeValue(propertyAccessor, "http://schemas.microsoft.com/mapi/proptag/0x3a09001f");
 
                         string strBusinessPhone = exchUser.BusinessTelephoneNumber;
                         string strMobilePhone = exchUser.MobileTelephoneNumber;
@@ -682,10 +682,10 @@ namespace RenviRen_SMS_Outlook_Addin
                         }
 
                         ListViewItem lvHome = new ListViewItem(exchUser.Name);
-                        if (!string.IsNullOrEmpty(strHomeAddress) & chkShowMobileOnly.Checked == false)
+                        if (!string.IsNullOrEmpty(strHomePhone) & chkShowMobileOnly.Checked == false)
                         {
-                            txtRecipients.Text = txtRecipients.Text + strHomeAddress + "[" + strDisplayName + "],";
-                            lvHome.SubItems.Add(strHomeAddress); lvHome.SubItems.Add("Home");
+                            txtRecipients.Text = txtRecipients.Text + strHomePhone + "[" + strDisplayName + "],";
+                            lvHome.SubItems.Add(strHomePhone); lvHome.SubItems.Add("Home");
                             AddItemsToLimitedList(lvHome);
                         }
                     }
@@ -897,7 +897,7 @@ namespace RenviRen_SMS_Outlook_Addin
             this.txtSMSText.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.txtSMSText.Size = new System.Drawing.Size(383, 356);
             this.txtSMSText.TabIndex = 4;
-            this.txtSMSText.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+            this.txtSMSText.TextChanged += new System.EventHandler(this.txtSMSText_TextChanged);
             // 
             // txtRecipients
             // 
@@ -1117,7 +1117,7 @@ namespace RenviRen_SMS_Outlook_Addin
             this.chkShowMobileOnly.TabIndex = 17;
             this.chkShowMobileOnly.Text = "Show mobile numbers only";
             this.chkShowMobileOnly.UseVisualStyleBackColor = true;
-            this.chkShowMobileOnly.CheckedChanged += new System.EventHandler(this.chkAllContacts_CheckedChanged);
+            this.chkShowMobileOnly.CheckedChanged += new System.EventHandler(this.chkShowMobileOnly_CheckedChanged);
             // 
             // label5
             // 
