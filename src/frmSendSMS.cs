@@ -210,7 +210,7 @@ namespace RenviRen_SMS_Outlook_Addin
                 foreach (string[] values in myRecentContactList)
                 {
 
-                    if (!(chkShowMobileOnly.Checked && values[2].ToString()!="Mobile"))
+                    if (!(chkShowMobileOnly.Checked && values[2]!="Mobile"))
                     {
                         ListViewItem item = new ListViewItem(values[0]);
                         item.SubItems.Add(values[1]); item.SubItems.Add(values[2]);
@@ -263,14 +263,14 @@ namespace RenviRen_SMS_Outlook_Addin
         {
             // Empty or whitespace-only text is refused before any recipients are touched, so
             // nothing is sent and the recipient box keeps its contents.
-            if (txtSMSText.Text.ToString().Trim() == "")
+            if (txtSMSText.Text.Trim() == "")
             {
                 MessageBox.Show("Please enter message to be sent", "Message empty!", MessageBoxButtons.OK); txtSMSText.Focus();
             }
             else
-            if (txtRecipients.Text.ToString().Trim() == "")
+            if (txtRecipients.Text.Trim() == "")
             {
-                MessageBox.Show("Please enter the phone # or select the recipient(s) for the message !".ToString(), "No recipients selected!",
+                MessageBox.Show("Please enter the phone # or select the recipient(s) for the message !", "No recipients selected!",
                     MessageBoxButtons.OK); txtRecipients.Focus();
             }
             else
@@ -279,21 +279,21 @@ namespace RenviRen_SMS_Outlook_Addin
                 // These steps strip the formatting characters one at a time. For example, "(02)
                 // 9999-1234[Bob]," becomes "029999 1234[Bob]" after the trim and the parentheses,
                 // then "0299991234[Bob]" once spaces and hyphens are gone.
-                txtRecipients.Text = txtRecipients.Text.ToString().Trim();
-                txtRecipients.Text = txtRecipients.Text.ToString().TrimEnd(',');
-                txtRecipients.Text = txtRecipients.Text.ToString().Replace("(", "");
-                txtRecipients.Text = txtRecipients.Text.ToString().Replace(")", "");
+                txtRecipients.Text = txtRecipients.Text.Trim();
+                txtRecipients.Text = txtRecipients.Text.TrimEnd(',');
+                txtRecipients.Text = txtRecipients.Text.Replace("(", "");
+                txtRecipients.Text = txtRecipients.Text.Replace(")", "");
                 // Spaces are removed before newlines are turned into commas, so a number typed
                 // across a line break still joins into one entry.
-                txtRecipients.Text = txtRecipients.Text.ToString().Replace(" ", "");
-                txtRecipients.Text = txtRecipients.Text.ToString().Replace("-", "");
+                txtRecipients.Text = txtRecipients.Text.Replace(" ", "");
+                txtRecipients.Text = txtRecipients.Text.Replace("-", "");
                 txtRecipients.Text = txtRecipients.Text.Replace(Environment.NewLine, ",");
 
                 string strPhoneNumbers = string.Empty;
                 // The regex is non-greedy, so each "[...]" label is removed on its own and the
                 // numbers between labels survive. For example, "0412345678[Ann],029999[Bob]"
                 // becomes "0412345678,029999".
-                strPhoneNumbers = RemoveBetween(txtRecipients.Text.ToString(), '[', ']');
+                strPhoneNumbers = RemoveBetween(txtRecipients.Text, '[', ']');
 
                 try
                 {
@@ -318,7 +318,7 @@ namespace RenviRen_SMS_Outlook_Addin
                             MessageToSend message = new MessageToSend();
                             message.source = "outlook";
                             message.from = Properties.Settings.Default.SenderNumber;
-                            message.body = txtSMSText.Text.ToString().Trim();
+                            message.body = txtSMSText.Text.Trim();
                             message.to = source[i];
                             myMessages.messages.Add(message);
                         }
@@ -344,7 +344,7 @@ namespace RenviRen_SMS_Outlook_Addin
 
                     // Only the value "1" switches to the explicit proxy. Any other value leaves
                     // the request on the default proxy configured above.
-                    if (RenviRen_SMS_Outlook_Addin.Properties.Settings.Default.ConnectToInternet.ToString() == "1")
+                    if (RenviRen_SMS_Outlook_Addin.Properties.Settings.Default.ConnectToInternet == "1")
                     {
 
                         // A port that is not a number makes Convert.ToInt32 throw. The general
@@ -352,8 +352,7 @@ namespace RenviRen_SMS_Outlook_Addin
                         WebProxy proxy = new WebProxy(Properties.Settings.Default.ProxyHostName, Convert.ToInt32(Properties.Settings.Default.ProxyPort));
                         proxy.BypassProxyOnLocal = false;
 
-                        System.Net.ICredentials credentials = new NetworkCredential(Properties.Settings.Default.ProxyUserId, Properties.Settings.Default.ProxyPassword);
-                        proxy.Credentials = credentials;
+                        proxy.Credentials = new NetworkCredential(Properties.Settings.Default.ProxyUserId, Properties.Settings.Default.ProxyPassword);
 
                         myRequest.Proxy = proxy;
                     }
@@ -415,9 +414,7 @@ namespace RenviRen_SMS_Outlook_Addin
                     }
                     else
                     {
-                        string errorMessage = string.Empty;
-                        errorMessage = "There was an error sending the message.\nresponse_code = " + response_code;
-                        MessageBox.Show(response_message, errorMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(response_message, "There was an error sending the message.\nresponse_code = " + response_code, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 catch (WebException webEx)
@@ -515,7 +512,7 @@ namespace RenviRen_SMS_Outlook_Addin
             {
                 txtRecipients.Text = txtRecipients.Text + ",";
             }
-            if (lvContacts.SelectedItems[0].SubItems[1].Text.ToString().Trim()=="Distribution List")
+            if (lvContacts.SelectedItems[0].SubItems[1].Text.Trim()=="Distribution List")
             {
                 string strDistributionListItems = string.Empty;
                 if (lvContacts.SelectedItems[0].Tag != null)
@@ -528,10 +525,10 @@ namespace RenviRen_SMS_Outlook_Addin
                     strDistributionListItems = strDistributionListItems.Substring(1);
                 }
 
-                txtRecipients.Text = txtRecipients.Text + strDistributionListItems + "[" + lvContacts.SelectedItems[0].SubItems[0].Text.ToString().Trim() +  "],";
+                txtRecipients.Text = txtRecipients.Text + strDistributionListItems + "[" + lvContacts.SelectedItems[0].SubItems[0].Text.Trim() +  "],";
             }
             else
-                txtRecipients.Text = txtRecipients.Text + lvContacts.SelectedItems[0].SubItems[1].Text.ToString().Trim() + "[" + lvContacts.SelectedItems[0].SubItems[0].Text.ToString().Trim() + "],";
+                txtRecipients.Text = txtRecipients.Text + lvContacts.SelectedItems[0].SubItems[1].Text.Trim() + "[" + lvContacts.SelectedItems[0].SubItems[0].Text.Trim() + "],";
         }
 
         /// <summary>
@@ -591,7 +588,7 @@ namespace RenviRen_SMS_Outlook_Addin
             string strDistributionListItems = "";
             foreach (ListViewItem item in lvContacts.SelectedItems)
             {
-                if (item.SubItems[1].Text.ToString().Trim() == "Distribution List")
+                if (item.SubItems[1].Text.Trim() == "Distribution List")
                 {
                     strDistributionListItems = "";
                     if (item.Tag != null)
@@ -604,7 +601,7 @@ namespace RenviRen_SMS_Outlook_Addin
                         strDistributionListItems = strDistributionListItems.Substring(1);
                     }
 
-                    phoneNumbers = phoneNumbers + strDistributionListItems + " [" + item.SubItems[0].Text.ToString().Trim() + "],";
+                    phoneNumbers = phoneNumbers + strDistributionListItems + " [" + item.SubItems[0].Text.Trim() + "],";
                 }
                 else
                     phoneNumbers = phoneNumbers + item.SubItems[1].Text.Trim() + "[" + item.SubItems[0].Text.Trim() + "],";
@@ -642,7 +639,6 @@ namespace RenviRen_SMS_Outlook_Addin
             Microsoft.Office.Interop.Outlook.SelectNamesDialog myNamesDialog = ThisAddIn.myApp.Session.GetSelectNamesDialog();
             myNamesDialog.AllowMultipleSelection = true; myNamesDialog.ForceResolution = true; myNamesDialog.Caption = "Select contacts to send SMS via ClickSend";
             myNamesDialog.NumberOfRecipientSelectors = OlRecipientSelectors.olShowTo;
-            Items items = ThisAddIn.myApp.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts).Items;
             myNamesDialog.Display();
 
             foreach (Microsoft.Office.Interop.Outlook.Recipient recipient in myNamesDialog.Recipients)
@@ -705,7 +701,7 @@ namespace RenviRen_SMS_Outlook_Addin
                         // with a comma, so the text starts with a comma.
                         if (ae.GetExchangeUser() != null && ae.GetExchangeUser().MobileTelephoneNumber !=null)
                         {
-                            strDLItems = strDLItems + "," + ae.GetExchangeUser().MobileTelephoneNumber.ToString().Trim();
+                            strDLItems = strDLItems + "," + ae.GetExchangeUser().MobileTelephoneNumber.Trim();
                         }
                     }
 
@@ -762,7 +758,6 @@ namespace RenviRen_SMS_Outlook_Addin
                     // Member numbers are collected as comma-prefixed text in the same format as an
                     // Exchange list.
                     Microsoft.Office.Interop.Outlook.AddressEntries addressEntries = addressEntry.Members;
-                    int memberCount = addressEntries.Count;
                     foreach (Microsoft.Office.Interop.Outlook.AddressEntry ae in addressEntries)
                     {
                         ContactItem contact = (ContactItem)ae.GetContact();
@@ -773,17 +768,17 @@ namespace RenviRen_SMS_Outlook_Addin
                             {
                                 if (!string.IsNullOrEmpty(contact.MobileTelephoneNumber))
                                 {
-                                    strDLItems = strDLItems + "," + contact.MobileTelephoneNumber.ToString().Trim();
+                                    strDLItems = strDLItems + "," + contact.MobileTelephoneNumber.Trim();
                                 }
 
                                 if (!string.IsNullOrEmpty(contact.BusinessTelephoneNumber) & chkShowMobileOnly.Checked == false)
                                 {
-                                    strDLItems = strDLItems + "," + contact.BusinessTelephoneNumber.ToString().Trim();
+                                    strDLItems = strDLItems + "," + contact.BusinessTelephoneNumber.Trim();
                                 }
 
                                 if (!string.IsNullOrEmpty(contact.HomeTelephoneNumber) & chkShowMobileOnly.Checked == false)
                                 {
-                                    strDLItems = strDLItems + "," + contact.HomeTelephoneNumber.ToString().Trim();
+                                    strDLItems = strDLItems + "," + contact.HomeTelephoneNumber.Trim();
                                 }
                             }
                         }

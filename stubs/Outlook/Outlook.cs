@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 namespace Microsoft.Office.Interop.Outlook
 {
-    public enum OlDefaultFolders { olFolderContacts }
     public enum OlRecipientSelectors { olShowTo }
     public enum OlAddressEntryUserType
     {
@@ -29,7 +28,6 @@ namespace Microsoft.Office.Interop.Outlook
     public class NameSpace
     {
         private readonly List<AddressEntry> entries = new List<AddressEntry>();
-        private readonly Items contacts = new Items();
 
         /// <summary>
         /// One entry a line: kind|name|mobile|business|home for users and contacts, and
@@ -50,7 +48,6 @@ namespace Microsoft.Office.Interop.Outlook
                         break;
                     case OlAddressEntryUserType.olOutlookContactAddressEntry:
                         entry.contact = new ContactItem { FullName = f[1], MobileTelephoneNumber = Field(f, 2), BusinessTelephoneNumber = Field(f, 3), HomeTelephoneNumber = Field(f, 4) };
-                        contacts.Add(entry.contact);
                         break;
                     default:
                         entry.members = new AddressEntries();
@@ -70,19 +67,7 @@ namespace Microsoft.Office.Interop.Outlook
         {
             return new SelectNamesDialog { entries = entries };
         }
-
-        public MAPIFolder GetDefaultFolder(OlDefaultFolders folder)
-        {
-            return new MAPIFolder { Items = contacts };
-        }
     }
-
-    public class MAPIFolder
-    {
-        public Items Items { get; internal set; }
-    }
-
-    public class Items : List<object> { }
 
     public class SelectNamesDialog
     {
