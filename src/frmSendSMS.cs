@@ -699,9 +699,10 @@ namespace RenviRen_SMS_Outlook_Addin
                         // Only Exchange user members that have a mobile number contribute (external
                         // contacts and nested lists have no Exchange user). Each one is prefixed
                         // with a comma, so the text starts with a comma.
-                        if (ae.GetExchangeUser() != null && ae.GetExchangeUser().MobileTelephoneNumber !=null)
+                        Microsoft.Office.Interop.Outlook.ExchangeUser memberUser = ae.GetExchangeUser();
+                        if (memberUser != null && memberUser.MobileTelephoneNumber !=null)
                         {
-                            strDLItems = strDLItems + "," + ae.GetExchangeUser().MobileTelephoneNumber.Trim();
+                            strDLItems = strDLItems + "," + memberUser.MobileTelephoneNumber.Trim();
                         }
                     }
 
